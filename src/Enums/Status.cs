@@ -1,0 +1,12 @@
+namespace YandexPay.Sdk.Enums
+{
+    /// <summary>
+    /// Статус операции.
+    /// </summary>
+    public enum Status
+    {
+        PENDING,
+        SUCCESS,
+        FAIL
+    }
+}

@@ -1,0 +1,11 @@
+namespace YandexPay.Sdk.Enums
+{
+    /// <summary>
+    /// Итог обработки платежа.
+    /// </summary>
+    public enum YandexTransactionStatus
+    {
+        Success,
+        Failed
+    }
+}

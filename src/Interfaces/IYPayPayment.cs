@@ -1,0 +1,6 @@
+namespace YandexPay.Sdk.Interfaces
+{
+    public interface IYPayPayment
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using YandexPay.Sdk.Interfaces;
+
+namespace YandexPay.Sdk.Services
+{
+    public class YPayClient : IYPayClient
+    {
+    }
+}
