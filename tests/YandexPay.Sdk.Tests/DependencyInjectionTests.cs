@@ -22,7 +22,7 @@ namespace YandexPay.Sdk.Tests;
 public class DependencyInjectionTests
 {
     [Fact]
-    public void HttpClientModule_FactoryHandsOnOptions_JsonDefaults_HandlerResolves()
+    public void HttpClientModule_FactoryHandsOnOptions_JsonOptionsDefaultUnlessSet_HandlerResolves()
     {
         var kernel = new StandardKernel(new NinjectHttpClientModule());
         var options = new HttpClientOptions();
@@ -34,16 +34,9 @@ public class DependencyInjectionTests
         Assert.Equal(Formatting.None, json.Formatting);
         Assert.Equal(NullValueHandling.Ignore, json.NullValueHandling);
         Assert.NotNull(kernel.Get<LoggerMessageHandler>());
-    }
 
-    [Fact]
-    public void HttpClientModule_UsesJsonConvertOptionsThatAreSet()
-    {
         var set = new JsonConvertOptions { Formatting = Formatting.Indented };
-
-        var kernel = new StandardKernel(new NinjectHttpClientModule { JsonConvertOptions = set });
-
-        Assert.Same(set, kernel.Get<JsonConvertOptions>());
+        Assert.Same(set, new StandardKernel(new NinjectHttpClientModule { JsonConvertOptions = set }).Get<JsonConvertOptions>());
     }
 
     [Fact]
