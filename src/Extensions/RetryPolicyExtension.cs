@@ -92,7 +92,7 @@ namespace YandexPay.Sdk.Extensions
                     Delay = 1.Seconds(),
                     ShouldHandle = args => new ValueTask<bool>(
                         args.Outcome.Exception is NetworkConnectException
-                        || args.Outcome.Result?.Data.Order.PaymentStatus == PaymentStatus.PENDING && !args.Outcome.Result.Data.Order.ReasonCode.HasValue
+                        || args.Outcome.Result?.Data?.Order?.PaymentStatus == PaymentStatus.PENDING && !args.Outcome.Result.Data.Order.ReasonCode.HasValue
                     ),
                     OnRetry = args =>
                     {

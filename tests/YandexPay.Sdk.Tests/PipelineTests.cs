@@ -84,7 +84,7 @@ public class PipelineTests
     }
 
     [Fact]
-    public void CheckStatusPipeline_EndsOnReasonCode_LetsCallbackExceptionOutAsItself()
+    public void CheckStatusPipeline_EndsOnReasonCodeOrMissingOrder_LetsCallbackExceptionOutAsItself()
     {
         var pipeline = RetryPolicyExtension.GetCheckStatusPipeline();
         var attempts = 0;
@@ -96,6 +96,7 @@ public class PipelineTests
         });
         Assert.Equal(1, attempts);
         Assert.Equal(ReasonCode.PAYMENT_TIMEOUT, result.Data.Order.ReasonCode);
+        Assert.Null(pipeline.Execute(() => new Response<StatusResponse>()).Data);
 
         var thrown = Assert.Throws<InvalidOperationException>(() => pipeline.Execute<Response<StatusResponse>>(() => throw new InvalidOperationException("boom")));
         Assert.Equal("boom", thrown.Message);
