@@ -14,19 +14,19 @@ namespace YandexPay.Sdk.Extensions
         {
             // Registers the view-model classes as themselves.
             builder.RegisterAssemblyTypes(assembly).Where(type => type.Name.EndsWith("ViewModel"));
-            var vms = assembly.GetExportedTypes().Where(type => type.Name.EndsWith("ViewModel") && !type.IsAbstract && !type.IsInterface);
+            var viewModelTypes = assembly.GetExportedTypes().Where(type => type.Name.EndsWith("ViewModel") && !type.IsAbstract && !type.IsInterface);
             // Only public, concrete types count. A view model without a matching view gets no
             // IViewFor registration.
-            var v = assembly.GetExportedTypes().Where(type => type.Name.EndsWith("View") && !type.IsAbstract && !type.IsInterface);
+            var viewTypes = assembly.GetExportedTypes().Where(type => type.Name.EndsWith("View") && !type.IsAbstract && !type.IsInterface);
 
-            var join = vms.Join(v, vm => vm.Name.Replace("ViewModel", "View"), v => v.Name,
+            var screens = viewModelTypes.Join(viewTypes, vm => vm.Name.Replace("ViewModel", "View"), v => v.Name,
                 (vm, v) => new { ViewModelType = vm, ViewType = v });
 
-            foreach (var vm in join)
+            foreach (var screen in screens)
             {
                 // ReactiveUI's view locator resolves views through IViewFor<TViewModel>.
-                var vf = typeof(IViewFor<>).MakeGenericType(vm.ViewModelType);
-                builder.RegisterType(vm.ViewType).As(vf);
+                var viewForType = typeof(IViewFor<>).MakeGenericType(screen.ViewModelType);
+                builder.RegisterType(screen.ViewType).As(viewForType);
             }
         }
     }

@@ -23,13 +23,13 @@ namespace YandexPay.Sdk.Extensions
         /// </summary>
         public static string GetGuestEmail(this IOrder order, IAppCache appCache)
         {
-            var o = appCache.Get<string>(YandexPayGuestEmailDataKey(order));
-            if (string.IsNullOrWhiteSpace(o))
+            var email = appCache.Get<string>(YandexPayGuestEmailDataKey(order));
+            if (string.IsNullOrWhiteSpace(email))
             {
                 return null;
             }
 
-            return o;
+            return email;
         }
     }
 }
